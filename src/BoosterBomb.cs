@@ -1,0 +1,30 @@
+using UnityEngine;
+using UnityEngine.UI; 
+
+/// <summary>
+/// Booster prompt whose title is filled from its Localization component each time it is shown;
+/// cancelling returns to the board page.
+/// </summary>
+public class BoosterBomb : MonoBehaviour 
+{
+    [Header("Localization of BoosterBomb")]
+    public Text[] allTextElements;
+
+    void OnEnable()
+    {
+        SetText();   
+    }
+
+    public void SetText()
+    {
+        Localization locInstance = GetComponent<Localization>();
+        locInstance.LoadString();
+        int index = 0;
+        allTextElements[index].text = locInstance.GetString("titleText");
+    }
+    public void CancelButton() 
+    { 
+        UIServer.main.ShowPage("Field");
+
+    }
+}
