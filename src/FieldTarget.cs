@@ -1,0 +1,9 @@
+/// <summary>
+/// The kinds of level goal.
+/// </summary>
+public enum FieldTarget
+{
+    Special,
+    Block,
+    Jelly
+}
