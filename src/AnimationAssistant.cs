@@ -18,8 +18,9 @@ public class AnimationAssistant : MonoBehaviour
         foreach (Chip chip in FindObjectsOfType<Chip>())
         {
             Vector3 offset = chip.transform.position - center;
-            if (offset.magnitude < radius)
-                chip.impulse += offset.normalized * (force * (1 - offset.magnitude / radius));
+            float distance = offset.magnitude;
+            if (distance < radius)
+                chip.impulse += offset.normalized * (force * (1 - distance / radius));
         }
     }
 }
