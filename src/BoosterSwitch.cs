@@ -19,8 +19,7 @@ public class BoosterSwitch : MonoBehaviour
     {
         Localization locInstance = GetComponent<Localization>();
         locInstance.LoadString();
-        int index = 0;
-        allTextElements[index].text = locInstance.GetString("titleText");
+        allTextElements[0].text = locInstance.GetString("titleText");
     }
     public void CancelButton() 
     { 
