@@ -78,7 +78,6 @@ public class SpecialChipGenerator : MonoBehaviour {
 
         // Each pick is uniform among colours with quota left, and that colour's quota drops by
         // one.
-        combinationList = new List<string>();
         combinationList = FindCombination();
 
         if (combinationList.Count>0)
@@ -114,49 +113,49 @@ public class SpecialChipGenerator : MonoBehaviour {
     {
         GLog.Log("Enter Special Chip Generation Point.......");
 
-        List<int> tempList = new List<int>();
+        List<int> points = new List<int>();
         // Example: with min 10 and interval 8, the base is 10 to 17. Say 13: the next points are
         // 13+(8..12) and 13+2*(8..12).
         int chipCreationValue = specialChipCreationMinLimit + UnityEngine.Random.Range(0, chipCreationInterval);
 
-        int tempTime = SessionAssistant.main.specialChipRemaining;
+        int pointCount = SessionAssistant.main.specialChipRemaining;
         for (int i = SessionAssistant.main.specialChipRemaining;i >0; i--)
         {
-            // The k-th point (k = tempTime - i, starting at 0) is base + k*(interval + 0..4). The
+            // The k-th point (k = pointCount - i, starting at 0) is base + k*(interval + 0..4). The
             // list holds one point per remaining special.
-            int particularChipCreationValue = chipCreationValue + (tempTime - i) * (chipCreationInterval + UnityEngine.Random.Range(0, 5));
-            if(tempList.Count>0)
+            int particularChipCreationValue = chipCreationValue + (pointCount - i) * (chipCreationInterval + UnityEngine.Random.Range(0, 5));
+            if(points.Count>0)
             {
                 // Points are redrawn until they are strictly above the previous one, keeping the
                 // list ascending.
-                while (tempList[tempList.Count - 1] >= particularChipCreationValue)
+                while (points[points.Count - 1] >= particularChipCreationValue)
                 {
-                    particularChipCreationValue = chipCreationValue + (tempTime - i) * (chipCreationInterval + UnityEngine.Random.Range(0, 5));
+                    particularChipCreationValue = chipCreationValue + (pointCount - i) * (chipCreationInterval + UnityEngine.Random.Range(0, 5));
                 }
             }
-            tempList.Add(particularChipCreationValue);
+            points.Add(particularChipCreationValue);
         }
 
-        return tempList;
+        return points;
     }
 
     List<string> FindCombination()
     {
-        List<string> tempList =new List<string>();
+        List<string> colours =new List<string>();
 
         if(specialBlueChip>0)
         {
-            tempList.Add("Blue");
+            colours.Add("Blue");
         }
         if(specialGreenChip > 0)
         {
-            tempList.Add("Green");
+            colours.Add("Green");
         }
         if(specialYellowChip > 0)
         {
-            tempList.Add("Yellow");
+            colours.Add("Yellow");
         }
 
-        return tempList;
+        return colours;
     }
 }
