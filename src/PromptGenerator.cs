@@ -66,10 +66,6 @@ public class PromptGenerator : MonoBehaviour
 
     GameObject FindCurrentPrompt()
     {
-        GameObject currentPrompt;
-        var randNo = Random.Range(0, 2);
-        currentPrompt = appreciationPrompts[randNo];
-
-        return currentPrompt;
+        return appreciationPrompts[Random.Range(0, 2)];
     }
 }
