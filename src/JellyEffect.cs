@@ -22,7 +22,7 @@ public class JellyEffect : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        counter += Time.deltaTime / 1f;
+        counter += Time.deltaTime;
         // Each axis swings between 1.0 and 1.1. x and y are a quarter-cycle apart, and one cycle
         // lasts 2π/5 ≈ 1.26 s.
         xvalue = (float)((Mathf.Sin(counter * 5) + 1) / 2.0f * .1 + 1);

@@ -9,7 +9,7 @@ public class TargetJelly : MonoBehaviour {
 
     public static TargetJelly Instance;
     public Text jellyText;
-    private float count = new float();
+    private float count;
     private int jellyLength;
 
     void Awake() 
