@@ -117,19 +117,19 @@ public class SpecialChip : MonoBehaviour
 
     public void EvaluateSpecialChip()
     {
-        // The name must contain a '_', as in "Special_Blue", or str[1] throws. Other colour names
-        // are not counted, but the UI still refreshes.
-        String[] str = gameObject.name.Split('_');
+        // The name must contain a '_', as in "Special_Blue", or nameParts[1] throws. Other colour
+        // names are not counted, but the UI still refreshes.
+        String[] nameParts = gameObject.name.Split('_');
 
-        if (str[1] == "Blue")
+        if (nameParts[1] == "Blue")
         {
             SpecialChipGenerator.main.destroyedBlueChip++;
         }
-        else if (str[1] == "Green")
+        else if (nameParts[1] == "Green")
         {
             SpecialChipGenerator.main.destroyedGreenChip++;
         }
-        else if (str[1] == "Yellow")
+        else if (nameParts[1] == "Yellow")
         {
             SpecialChipGenerator.main.destroyedYellowChip++;
         }
